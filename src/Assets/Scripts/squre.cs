@@ -22,10 +22,7 @@ public class squre : MonoBehaviour
         print(bs.rows);
         currKey = "start";
         count = 0;
-        cells = (GameObject[,])System.Array.CreateInstance(typeof(GameObject), new int[] {
-            columns,
-            rows
-        });
+        cells = new GameObject[columns, rows];
     }
 
     public virtual void Update()

@@ -12,10 +12,7 @@ public class tilescript : MonoBehaviour
 
     public virtual void Start()
     {
-        cells = (GameObject[,])System.Array.CreateInstance(typeof(GameObject), new int[] {
-            (int)columns,
-            (int)rows
-        });
+        cells = new GameObject[(int)columns, (int)rows];
         float col;
         float row;
         col = 0;
