@@ -13,15 +13,11 @@ public class tilescript : MonoBehaviour
     public virtual void Start()
     {
         cells = new GameObject[(int)columns, (int)rows];
-        float col;
-        float row;
-        col = 0;
-        for (; col < columns; col += 1)
+        for (float col = 0; col < columns; col += 1)
         {
-            row = 0;
-            for (; row < rows; row += 1)
+            for (float row = 0; row < rows; row += 1)
             {
-                cells[(int)col, (int)row] = Object.Instantiate(prefab, new Vector3(col + 0.5f, -1 * row + -0.5f, 0), Quaternion.identity);
+                cells[(int)col, (int)row] = Object.Instantiate(prefab, new Vector3(col + 0.5f, -row - 0.5f, 0), Quaternion.identity);
                 cells[(int)col, (int)row].layer = 3;
                 addCollider(cells[(int)col, (int)row]);
                 cells[(int)col, (int)row].tag = "tile";
