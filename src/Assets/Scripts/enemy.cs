@@ -28,36 +28,32 @@ public class enemy : MonoBehaviour
             dist = 1;
             if (dir == 1)
             {
-                float y = transform.position.y + dist;
                 Vector3 pos = transform.position;
-                pos.y = y;
+                pos.y += dist;
                 transform.position = pos;
             }
             else
             {
                 if (dir == 2)
                 {
-                    float nY = transform.position.y - dist;
                     Vector3 pos1 = transform.position;
-                    pos1.y = nY;
+                    pos1.y -= dist;
                     transform.position = pos1;
                 }
                 else
                 {
                     if (dir == 3)
                     {
-                        float x = transform.position.x - dist;
                         Vector3 pos2 = transform.position;
-                        pos2.x = x;
+                        pos2.x -= dist;
                         transform.position = pos2;
                     }
                     else
                     {
                         if (dir == 4)
                         {
-                            float nX = transform.position.x + dist;
                             Vector3 pos3 = transform.position;
-                            pos3.x = nX;
+                            pos3.x += dist;
                             transform.position = pos3;
                         }
                     }

@@ -30,20 +30,11 @@ public class squre : MonoBehaviour
         count++;
         if (count >= 15)
         {
-            float y;
-            Vector3 pos;
-            float nY;
-            Vector3 pos1;
-            float x;
-            Vector3 pos2;
-            float nX;
-            Vector3 pos3;
             if (Input.GetKey("up"))
             {
                 lastKey = "up";
-                y = transform.position.y + 1;
-                pos = transform.position;
-                pos.y = y;
+                Vector3 pos = transform.position;
+                pos.y += 1;
                 transform.position = pos;
                 count = 0;
             }
@@ -52,9 +43,8 @@ public class squre : MonoBehaviour
                 if (Input.GetKey("down"))
                 {
                     lastKey = "down";
-                    nY = transform.position.y - 1;
-                    pos1 = transform.position;
-                    pos1.y = nY;
+                    Vector3 pos1 = transform.position;
+                    pos1.y -= 1;
                     transform.position = pos1;
                     count = 0;
                 }
@@ -63,9 +53,8 @@ public class squre : MonoBehaviour
                     if (Input.GetKey("left"))
                     {
                         lastKey = "left";
-                        x = transform.position.x - 1;
-                        pos2 = transform.position;
-                        pos2.x = x;
+                        Vector3 pos2 = transform.position;
+                        pos2.x -= 1;
                         transform.position = pos2;
                         count = 0;
                     }
@@ -74,9 +63,8 @@ public class squre : MonoBehaviour
                         if (Input.GetKey("right"))
                         {
                             lastKey = "right";
-                            nX = transform.position.x + 1;
-                            pos3 = transform.position;
-                            pos3.x = nX;
+                            Vector3 pos3 = transform.position;
+                            pos3.x += 1;
                             transform.position = pos3;
                             count = 0;
                         }
