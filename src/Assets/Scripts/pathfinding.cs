@@ -21,7 +21,6 @@ public class pathfinding : MonoBehaviour
 
     public virtual void Update()
     {
-        float distance = Vector3.Distance(myTransform.position, target.position);
         float step = moveSpeed * Time.deltaTime;
         myTransform.position = Vector3.MoveTowards(myTransform.position, target.position, step);
     }
